@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Kept across scenes; each click moves the EatParticls object to the click point and plays it.
+/// </summary>
+public class Click_Particle_Script : MonoBehaviour {
+
+	float mousex,mousey;
+	Vector2 mouseposition;
+
+	// Use this for initialization
+	void Start () {
+	
+	DontDestroyOnLoad(gameObject);
+	}
+
+
+	// Update is called once per frame
+	void Update ()
+	{
+		if(Input.GetMouseButtonDown(0)) {
+			
+			mouseposition = Input.mousePosition;
+			mousex = Input.mousePosition.x;
+			mousey = Input.mousePosition.y;
+			// Screen pixels are converted to world units so the particles appear under the
+			// pointer.
+			mouseposition = Camera.main.ScreenToWorldPoint(new Vector2(mousex, mousey));
+			
+			
+			GameObject.Find("EatParticls").transform.localPosition= new Vector2(mouseposition.x, mouseposition.y);
+			GameObject.Find("EatParticls").GetComponent<ParticleSystem>().Play();
+			
+		}
+	}
+}
