@@ -145,7 +145,7 @@ public class iTween {
 		switch (args.ContainsKey ("easetype") ? (EaseType)args ["easetype"] : EaseType.linear) {
 		case EaseType.spring:
 			// Overshoots, swings back and settles.
-			return 1 - (float)(Math.Cos (p * Math.PI * 2.5) * (1 - p) * (1 - p));
+			return 1 - (float)(Math.Cos (p * Math.PI * 2.5) * Math.Pow (1 - p, 3));
 		case EaseType.easeOutBounce:
 			if (p < 1 / 2.75f) {
 				return 7.5625f * p * p;
