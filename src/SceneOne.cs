@@ -74,7 +74,7 @@ public class SceneOne : MonoBehaviour
 		{
 			GameObject.Find ("Indication2").transform.position = new Vector2 (1.24f, -1.07f);
 			GameObject.Find ("Die2").GetComponent<tk2dSprite> ().SetSprite ("die-in-slice");
-			GameObject.Find ("Slice").GetComponent<tk2dSprite> ().SetSprite ("slice-after-cut");
+			GameObject.Find ("Slice2").GetComponent<tk2dSprite> ().SetSprite ("slice-after-cut");
 			iTween.MoveTo (GameObject.Find ("Die2"), iTween.Hash ("x", 0.3258657f, "y", -1.203017f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 		}
 		if(GameManager.Instance.slice2 == 2)

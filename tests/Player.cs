@@ -5,6 +5,13 @@ using System.IO;
 /// <summary>Plays commands through the example as a player does and returns what it printed.</summary>
 static class Player {
 
+	/// <summary>The menu, to level 1.</summary>
+	public const string Menu = "wait 1\nclick PlayBtn\nwait 1\n";
+
+	/// <summary>Level 1 played through to level 2.</summary>
+	public const string CutCake = "drag Slice 0.2 -1.2\nwait 0.6\ndrag Die 0.3 -0.8\nwait 0.3\nclick Die\nwait 0.3\nclick Die\nwait 0.3\nclick Die\nwait 0.6\n"
+		+ "drag Slice2 0.2 -1.2\nwait 0.6\ndrag Die2 0.3 -0.8\nwait 0.3\nclick Die2\nwait 0.3\nclick Die2\nwait 0.3\nclick Die2\nwait 0.6\nclick NextBtn\nwait 0.5\n";
+
 	/// <summary>The example's start, in a new folder unless one is given, so PlayerPrefs.txt starts afresh.</summary>
 	public static string Play (string commands, string folder = null) {
 		ProcessStartInfo start = new ProcessStartInfo ("dotnet", Path.Combine (AppContext.BaseDirectory, "example.dll")) {
