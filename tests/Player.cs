@@ -12,6 +12,10 @@ static class Player {
 	public const string CutCake = "drag Slice 0.2 -1.2\nwait 0.6\ndrag Die 0.3 -0.8\nwait 0.3\nclick Die\nwait 0.3\nclick Die\nwait 0.3\nclick Die\nwait 0.6\n"
 		+ "drag Slice2 0.2 -1.2\nwait 0.6\ndrag Die2 0.3 -0.8\nwait 0.3\nclick Die2\nwait 0.3\nclick Die2\nwait 0.3\nclick Die2\nwait 0.6\nclick NextBtn\nwait 0.5\n";
 
+	/// <summary>Level 2 played through to level 3.</summary>
+	public const string CutStrawberry = "wait 1\nclick Cabnent\nwait 1\ndrag Strwbry -0.3 -1.3\nwait 0.5\nclick KnifeHand\nwait 1\nclick KnifeHand\nwait 1\n"
+		+ "click KnifeHand\nwait 1\nclick KnifeHand\nwait 1\nclick NextBtn\nwait 0.5\n";
+
 	/// <summary>The example's start, in a new folder unless one is given, so PlayerPrefs.txt starts afresh.</summary>
 	public static string Play (string commands, string folder = null) {
 		ProcessStartInfo start = new ProcessStartInfo ("dotnet", Path.Combine (AppContext.BaseDirectory, "example.dll")) {
