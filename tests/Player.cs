@@ -16,6 +16,19 @@ static class Player {
 	public const string CutStrawberry = "wait 1\nclick Cabnent\nwait 1\ndrag Strwbry -0.3 -1.3\nwait 0.5\nclick KnifeHand\nwait 1\nclick KnifeHand\nwait 1\n"
 		+ "click KnifeHand\nwait 1\nclick KnifeHand\nwait 1\nclick NextBtn\nwait 0.5\n";
 
+	/// <summary>Level 3 played through to level 4.</summary>
+	public static readonly string BuildCake = "wait 1\ndrag Cake1 0.5 -0.9\nwait 0.6\n" + Strawberries ("strbry_", "0.5 -0.9")
+		+ "drag Cake2 0.5 -0.9\nwait 0.6\ndrag Cream 0.2 -0.5 2.5\nwait 0.6\n" + Strawberries ("strbry2_", "0.2 -0.5") + "click NextBtn\nwait 0.5\n";
+
+	/// <summary>The four strawberries NAME1 to NAME4 dragged to the point, each shown once it sits.</summary>
+	public static string Strawberries (string name, string point) {
+		string commands = "";
+		for (int i = 1; i <= 4; i++) {
+			commands += "drag " + name + i + " " + point + "\nwait 1.5\nshow " + name + i + "\n";
+		}
+		return commands;
+	}
+
 	/// <summary>The example's start, in a new folder unless one is given, so PlayerPrefs.txt starts afresh.</summary>
 	public static string Play (string commands, string folder = null) {
 		ProcessStartInfo start = new ProcessStartInfo ("dotnet", Path.Combine (AppContext.BaseDirectory, "example.dll")) {
