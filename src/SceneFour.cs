@@ -37,6 +37,7 @@ public class SceneFour : MonoBehaviour
 		RemoveIcon_Plate();
 		RemoveIcon_Cloth();
 		RemoveIcon_Candy();
+		RemoveIcon_Tofees();
 	}
 
 	/// <summary>

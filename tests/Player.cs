@@ -20,6 +20,10 @@ static class Player {
 	public static readonly string BuildCake = "wait 1\ndrag Cake1 0.5 -0.9\nwait 0.6\n" + Strawberries ("strbry_", "0.5 -0.9")
 		+ "drag Cake2 0.5 -0.9\nwait 0.6\ndrag Cream 0.2 -0.5 2.5\nwait 0.6\n" + Strawberries ("strbry2_", "0.2 -0.5") + "click NextBtn\nwait 0.5\n";
 
+	/// <summary>Level 4 played through to level 5: one item of each kind, then Next.</summary>
+	public const string Decorate = "wait 0.5\nsend Scene_4 Choose_Menu 1\nsend Scene_4 PlateChange 3\nsend Scene_4 Choose_Menu 2\nsend Scene_4 ClothChange 1\n"
+		+ "send Scene_4 Choose_Menu 3\nsend Scene_4 CandyChange 2\nsend Scene_4 Choose_Menu 4\nsend Scene_4 Tofee_Change 1\nwait 1\nclick NextBtn\nwait 0.5\n";
+
 	/// <summary>The four strawberries NAME1 to NAME4 dragged to the point, each shown once it sits.</summary>
 	public static string Strawberries (string name, string point) {
 		string commands = "";
