@@ -69,13 +69,14 @@ public class SceneFive : MonoBehaviour {
 
 	void Update ()
 	{
-		// After six bites the end buttons move to their fixed positions; this runs every frame
-		// while the count stays at six.
+		// After six bites the end buttons move to their fixed positions. Runs one time only: setting
+		// the count to 7 stops this block from repeating on every frame.
 		if (GameManager.Instance.eatCount == 6) {
 			GameObject.Find ("ReplayBtn").transform.position = new Vector2 (-3.953527f, 1.76207f);
 			GameObject.Find ("HomeBtn").transform.position = new Vector2 (-3.923725f, 0.2978145f);
 			GameObject.Find ("RateBtn").transform.position = new Vector2 (-3.92f, -1.19f);
 			GameObject.Find ("WellSound").GetComponent<AudioSource> ().Play ();
+			GameManager.Instance.eatCount = 7;
 				
 		}
 	}
