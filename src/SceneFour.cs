@@ -577,7 +577,7 @@ public class SceneFour : MonoBehaviour
 		}
 	}
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel (Application.loadedLevel - 1);
 		}

@@ -118,7 +118,7 @@ public class SceneOne : MonoBehaviour
 	}
 
     void Update() {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

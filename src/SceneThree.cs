@@ -92,9 +92,9 @@ public class SceneThree : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true every frame the key is held, so a held Escape may request a load on more
-		// than one frame.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so one press of Back loads one
+		// level back.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel (Application.loadedLevel - 1);
 		}
 	}
