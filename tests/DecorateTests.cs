@@ -37,6 +37,7 @@ public class DecorateTests {
 		Assert.Contains ("AdTofee3 inactive", output);
 		Assert.DoesNotContain ("ad rewarded video", output);
 		Assert.Contains ("Tofee3(Clone) active", output);
+		Directory.Delete (folder, true);
 	}
 
 	[Fact]

@@ -35,16 +35,20 @@ static class Player {
 
 	/// <summary>The example's start, in a new folder unless one is given, so PlayerPrefs.txt starts afresh.</summary>
 	public static string Play (string commands, string folder = null) {
+		string workingFolder = folder ?? Directory.CreateTempSubdirectory ().FullName;
 		ProcessStartInfo start = new ProcessStartInfo ("dotnet", Path.Combine (AppContext.BaseDirectory, "example.dll")) {
 			RedirectStandardInput = true,
 			RedirectStandardOutput = true,
-			WorkingDirectory = folder ?? Directory.CreateTempSubdirectory ().FullName,
+			WorkingDirectory = workingFolder,
 		};
 		using (Process example = Process.Start (start)) {
 			example.StandardInput.Write (commands);
 			example.StandardInput.Close ();
 			string output = example.StandardOutput.ReadToEnd ();
 			example.WaitForExit ();
+			if (folder == null) {
+				Directory.Delete (workingFolder, true);
+			}
 			return output;
 		}
 	}
