@@ -5,7 +5,15 @@ using UnityEngine;
 /// </summary>
 public class BgSoundScript : MonoBehaviour {
 	
+	static BgSoundScript instance;
+
 	void Start () {
+		// Each visit to the menu brings another copy: it goes, and the one kept plays on.
+		if (instance != null) {
+			Destroy (gameObject);
+			return;
+		}
+		instance = this;
 		DontDestroyOnLoad(gameObject);
 	}
 

@@ -7,10 +7,17 @@ public class Click_Particle_Script : MonoBehaviour {
 
 	float mousex,mousey;
 	Vector2 mouseposition;
+	static Click_Particle_Script instance;
 
 	// Use this for initialization
 	void Start () {
 	
+	// Each visit to the menu brings another copy: it goes, so a click plays the particles once.
+	if (instance != null) {
+		Destroy (gameObject);
+		return;
+	}
+	instance = this;
 	DontDestroyOnLoad(gameObject);
 	}
 

@@ -27,7 +27,8 @@ public class Drag : MonoBehaviour
     void OnMouseDown()
     {
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-        // The cursor is hidden while dragging, and OnMouseUp shows it again.
+        // The cursor is hidden while dragging, and OnMouseUp, or OnDestroy after a drop, shows it
+        // again.
         Cursor.visible = false;
         if (ActionDownEvent != null)
             ActionDownEvent();
@@ -451,6 +452,19 @@ public class Drag : MonoBehaviour
         // This fires on every drag frame, including the frame on which the item was dropped.
         if (ActionMoveEvent != null)
             ActionMoveEvent();
+    }
+
+    /// <summary>
+    /// A drop removes this component while the button is still held, so no OnMouseUp follows: the
+    /// cursor comes back and the up event fires here instead.
+    /// </summary>
+    void OnDestroy()
+    {
+        if (Cursor.visible)
+            return;
+        Cursor.visible = true;
+        if (ActionUpEvent != null)
+            ActionUpEvent();
     }
 
     /// <summary>

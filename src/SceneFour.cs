@@ -126,11 +126,11 @@ public class SceneFour : MonoBehaviour
 		// CollectPlate is expected to hold at most one plate.
 		GameObject.Find ("CollectPlate").GetComponent<tk2dSprite> ().SortingOrder = 0;
 		GameObject PickedPlate;
-		if(GameObject.Find ("CollectPlate").transform.childCount == 1)
+		if(GameObject.Find ("CollectPlate").transform.childCount >= 1)
 		{
-			// The old plate is destroyed after a 0.2 s delay, so it stays visible while the new
-			// one starts tweening in.
-			Destroy (GameObject.Find ("CollectPlate").transform.GetChild (0).gameObject, 0.2f);
+			// The old plate, the last one added, is destroyed after a 0.2 s delay, so it stays
+			// visible while the new one starts tweening in.
+			Destroy (GameObject.Find ("CollectPlate").transform.GetChild (GameObject.Find ("CollectPlate").transform.childCount - 1).gameObject, 0.2f);
 			PickedPlate = (GameObject)Instantiate (plateArray[GameManager.Instance.plate_num-1]);
 			PickedPlate.transform.SetParent (GameObject.Find ("CollectPlate").transform);
 			// The new item appears at the pointer and then slides to a fixed local position.
@@ -194,9 +194,9 @@ public class SceneFour : MonoBehaviour
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 		GameObject.Find ("CollectCloth").GetComponent<tk2dSprite> ().SortingOrder = 0;
 		GameObject PickedCloth;
-		if(GameObject.Find ("CollectCloth").transform.childCount == 1)
+		if(GameObject.Find ("CollectCloth").transform.childCount >= 1)
 		{
-			Destroy (GameObject.Find ("CollectCloth").transform.GetChild (0).gameObject, 0.2f);
+			Destroy (GameObject.Find ("CollectCloth").transform.GetChild (GameObject.Find ("CollectCloth").transform.childCount - 1).gameObject, 0.2f);
 			PickedCloth = (GameObject)Instantiate (clothArray[GameManager.Instance.cloth_num-1]);
 			PickedCloth.transform.SetParent (GameObject.Find ("CollectCloth").transform);
 			PickedCloth.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);

@@ -23,5 +23,8 @@ public class CutCakeTests {
 		Assert.Contains ("Die active position (0.30, -0.74)", output);
 		Assert.Single (Regex.Matches (output, "sound CutSound"));
 		Assert.Matches ("position \\(0.30, -0.74\\).*\n(.*\n)*sprite Die die-in-slice", output);
+		// Each drag shows the cursor again, a drop too.
+		Assert.Equal (4, Regex.Matches (output, "cursor hidden\n").Count);
+		Assert.Equal (4, Regex.Matches (output, "cursor shown\n").Count);
 	}
 }

@@ -9,7 +9,9 @@ public class DecorateTests {
 	[Fact]
 	public void DecoratedCakeIsCarriedToLevelFive () {
 		string output = Player.Play (ToLevel4 + Player.Decorate.Replace ("click NextBtn", "drag Tofee1(Clone) 3 3\nshow NextBtn\nclick NextBtn")
-			+ "show Plate3(Clone)\nshow Cloth1(Clone)\nshow Candy2(Clone)\ndrag Tofee1(Clone) -3 -3\nshow Tofee1(Clone)\n");
+			.Replace ("send Scene_4 PlateChange 3", "send Scene_4 PlateChange 4\nsend Scene_4 PlateChange 5\nsend Scene_4 PlateChange 3")
+			.Replace ("send Scene_4 ClothChange 1", "send Scene_4 ClothChange 3\nsend Scene_4 ClothChange 5\nsend Scene_4 ClothChange 1")
+			+ "show Plate3(Clone)\nshow Cloth1(Clone)\nshow Candy2(Clone)\ndrag Tofee1(Clone) -3 -3\nshow Tofee1(Clone)\nshow Plate5(Clone)\nshow Cloth5(Clone)\n");
 		output = output.Substring (output.IndexOf ("level 4"));
 		Assert.Equal (4, Regex.Matches (output, "sound BtnsSound").Count);
 		Assert.Single (Regex.Matches (output, "sound EndSound\nparticles HeartParticls\nparticles StarParticls\n"));
@@ -20,6 +22,8 @@ public class DecorateTests {
 		Assert.Matches ("Candy2\\(Clone\\) active position \\((0|-0)\\.\\d\\d, (0|-0|-1)\\.\\d\\d\\) scale \\(0.60, 0.60\\)", output);
 		// Dragged about on the cake in level 4, then fixed there.
 		Assert.Contains ("Tofee1(Clone) active position (3.00, 3.00)", output);
+		// Quick changes leave only the last plate and cloth chosen.
+		Assert.Contains ("no object Plate5(Clone)\nno object Cloth5(Clone)\n", output);
 	}
 
 	[Fact]
