@@ -131,7 +131,7 @@ public class SceneFour : MonoBehaviour
 			// The old plate, the last one added, is destroyed after a 0.2 s delay, so it stays
 			// visible while the new one starts tweening in.
 			Destroy (GameObject.Find ("CollectPlate").transform.GetChild (GameObject.Find ("CollectPlate").transform.childCount - 1).gameObject, 0.2f);
-			PickedPlate = (GameObject)Instantiate (plateArray[GameManager.Instance.plate_num-1]);
+			PickedPlate = Instantiate (plateArray[GameManager.Instance.plate_num-1]);
 			PickedPlate.transform.SetParent (GameObject.Find ("CollectPlate").transform);
 			// The new item appears at the pointer and then slides to a fixed local position.
 			PickedPlate.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
@@ -139,7 +139,7 @@ public class SceneFour : MonoBehaviour
 		}
 		else
 		{
-			PickedPlate = (GameObject)Instantiate (plateArray[GameManager.Instance.plate_num-1]);
+			PickedPlate = Instantiate (plateArray[GameManager.Instance.plate_num-1]);
 			PickedPlate.transform.SetParent (GameObject.Find ("CollectPlate").transform);
 			PickedPlate.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
 
@@ -197,14 +197,14 @@ public class SceneFour : MonoBehaviour
 		if(GameObject.Find ("CollectCloth").transform.childCount >= 1)
 		{
 			Destroy (GameObject.Find ("CollectCloth").transform.GetChild (GameObject.Find ("CollectCloth").transform.childCount - 1).gameObject, 0.2f);
-			PickedCloth = (GameObject)Instantiate (clothArray[GameManager.Instance.cloth_num-1]);
+			PickedCloth = Instantiate (clothArray[GameManager.Instance.cloth_num-1]);
 			PickedCloth.transform.SetParent (GameObject.Find ("CollectCloth").transform);
 			PickedCloth.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
 
 		}
 		else
 		{
-			PickedCloth = (GameObject)Instantiate (clothArray[GameManager.Instance.cloth_num-1]);
+			PickedCloth = Instantiate (clothArray[GameManager.Instance.cloth_num-1]);
 			PickedCloth.transform.SetParent (GameObject.Find ("CollectCloth").transform);
 			PickedCloth.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
 		}
@@ -262,14 +262,14 @@ public class SceneFour : MonoBehaviour
 		GameObject myCandy;
 		if(GameObject.Find ("CollectCandy").transform.childCount == 1)
 		{
-			myCandy = (GameObject)Instantiate (candyArray[GameManager.Instance.candy_num-1]);
+			myCandy = Instantiate (candyArray[GameManager.Instance.candy_num-1]);
 			myCandy.transform.SetParent (GameObject.Find ("CollectCandy").transform);
 			myCandy.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
 
 		}
 		else
 		{
-			myCandy = (GameObject)Instantiate (candyArray[GameManager.Instance.candy_num-1]);
+			myCandy = Instantiate (candyArray[GameManager.Instance.candy_num-1]);
 			myCandy .transform.SetParent (GameObject.Find ("CollectCandy").transform);
 			myCandy .transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
 		}
@@ -329,14 +329,14 @@ public class SceneFour : MonoBehaviour
 		GameObject myTofee;
 		if(GameObject.Find ("CollectTofee").transform.childCount == 1)
 		{
-			myTofee = (GameObject)Instantiate (t_Array[GameManager.Instance.tofee_num-1]);
+			myTofee = Instantiate (t_Array[GameManager.Instance.tofee_num-1]);
 			myTofee.transform.SetParent (GameObject.Find ("CollectTofee").transform);
 			myTofee.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
 
 		}
 		else
 		{
-			myTofee = (GameObject)Instantiate (t_Array[GameManager.Instance.tofee_num-1]);
+			myTofee = Instantiate (t_Array[GameManager.Instance.tofee_num-1]);
 			myTofee .transform.SetParent (GameObject.Find ("CollectTofee").transform);
 			myTofee .transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
 		}
