@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Click_Particle_Script : MonoBehaviour {
 
-	float mousex,mousey;
 	Vector2 mouseposition;
 	static Click_Particle_Script instance;
 
@@ -27,15 +26,12 @@ public class Click_Particle_Script : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0)) {
 			
-			mouseposition = Input.mousePosition;
-			mousex = Input.mousePosition.x;
-			mousey = Input.mousePosition.y;
 			// Screen pixels are converted to world units so the particles appear under the
 			// pointer.
-			mouseposition = Camera.main.ScreenToWorldPoint(new Vector2(mousex, mousey));
+			mouseposition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			
 			
-			GameObject.Find("EatParticls").transform.localPosition= new Vector2(mouseposition.x, mouseposition.y);
+			GameObject.Find("EatParticls").transform.localPosition= mouseposition;
 			GameObject.Find("EatParticls").GetComponent<ParticleSystem>().Play();
 			
 		}
