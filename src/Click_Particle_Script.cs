@@ -11,13 +11,13 @@ public class Click_Particle_Script : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-	// Each visit to the menu brings another copy: it goes, so a click plays the particles once.
-	if (instance != null) {
-		Destroy (gameObject);
-		return;
-	}
-	instance = this;
-	DontDestroyOnLoad(gameObject);
+		// Each visit to the menu brings another copy: it goes, so a click plays the particles once.
+		if (instance != null) {
+			Destroy (gameObject);
+			return;
+		}
+		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 
