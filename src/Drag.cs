@@ -337,38 +337,34 @@ public class Drag : MonoBehaviour
 
                 if (gameObject.transform.position.y > -1.59f && gameObject.transform.position.y < 0.48f)
                 {
+                    Debug.Log("cream rect");
+
+                    // For any non-negative alpha this test passes, so every in-rect drag
+                    // frame applies the step.
+                    if (GameObject.Find("Cake3").GetComponent<tk2dSprite>().color.a >= 0)
                     {
-                        Debug.Log("cream rect");
+                        Debug.Log("ice alpha increasing condition");
+                        // Each drag frame inside the cream rect moves 0.008 alpha from
+                        // Cake1 and Cake2 to Cake3. From 0, Cake3 needs 125 frames (1 /
+                        // 0.008) to reach 1. RGB is forced to white, so any tint on these
+                        // sprites is replaced.
+                        GameObject.Find("Cake3").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("Cake3").GetComponent<tk2dSprite>().color.a + 0.008f); 
+                    
+                        GameObject.Find("Cake1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("Cake1").GetComponent<tk2dSprite>().color.a - 0.008f); 
+                        GameObject.Find("Cake2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("Cake2").GetComponent<tk2dSprite>().color.a - 0.008f);
 
+                        // Once Cake3 is fully opaque, cream dragging ends, Cream tweens
+                        // away and Hand_T2 slides in for the second strawberry round.
+                        if (GameObject.Find("Cake3").GetComponent<tk2dSprite>().color.a >= 1)
                         {
-                            // For any non-negative alpha this test passes, so every in-rect drag
-                            // frame applies the step.
-                            if (GameObject.Find("Cake3").GetComponent<tk2dSprite>().color.a >= 0)
-                            {
-                                Debug.Log("ice alpha increasing condition");
-                                // Each drag frame inside the cream rect moves 0.008 alpha from
-                                // Cake1 and Cake2 to Cake3. From 0, Cake3 needs 125 frames (1 /
-                                // 0.008) to reach 1. RGB is forced to white, so any tint on these
-                                // sprites is replaced.
-                                GameObject.Find("Cake3").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("Cake3").GetComponent<tk2dSprite>().color.a + 0.008f); 
-                            
-                                GameObject.Find("Cake1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("Cake1").GetComponent<tk2dSprite>().color.a - 0.008f); 
-                                GameObject.Find("Cake2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("Cake2").GetComponent<tk2dSprite>().color.a - 0.008f);
+                            Debug.Log("ice rect true"); 
+                            Destroy(GameObject.Find("Cream").GetComponent<Drag>());
 
-                                // Once Cake3 is fully opaque, cream dragging ends, Cream tweens
-                                // away and Hand_T2 slides in for the second strawberry round.
-                                if (GameObject.Find("Cake3").GetComponent<tk2dSprite>().color.a >= 1)
-                                {
-                                    Debug.Log("ice rect true"); 
-                                    Destroy(GameObject.Find("Cream").GetComponent<Drag>());
+                            iTween.MoveTo(GameObject.Find("Cream"), iTween.Hash("x", -7.985285f, "y", 0.4513426f, "time", 0.2f, "delay", 0.2f, "easetype", iTween.EaseType.linear)); // ice icon Animation
 
-                                    iTween.MoveTo(GameObject.Find("Cream"), iTween.Hash("x", -7.985285f, "y", 0.4513426f, "time", 0.2f, "delay", 0.2f, "easetype", iTween.EaseType.linear)); // ice icon Animation
+                            iTween.MoveTo(GameObject.Find("Hand_T2"), iTween.Hash("x", 4.036903f, "y", 0.434856f, "time", 0.2f, "delay", 0.2f, "easetype", iTween.EaseType.linear)); // Hand_T Animation
 
-                                    iTween.MoveTo(GameObject.Find("Hand_T2"), iTween.Hash("x", 4.036903f, "y", 0.434856f, "time", 0.2f, "delay", 0.2f, "easetype", iTween.EaseType.linear)); // Hand_T Animation
-
-                                    GameObject.Find("TopingParticls2").GetComponent<ParticleSystem>().Play();
-                                }
-                            }
+                            GameObject.Find("TopingParticls2").GetComponent<ParticleSystem>().Play();
                         }
                     }
                 }
